@@ -27,10 +27,6 @@ public class NetsScript : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (Input.GetKeyDown(KeyCode.Escape))
-        {
-            Application.LoadLevel("Home");
-        }
     }
     public ballKicking ballscript;
     void OnTriggerEnter2D(Collider2D collider)

@@ -10,11 +10,11 @@ public class musicManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Polled every frame so that GlobalValues.isMusicON applies at once.
+    /// Polled every frame so that the stored music setting (SoundManager.isSound) applies at once.
     /// </summary>
     private void Update()
     {
-        if (GlobalValues.isMusicON == false)
+        if (SoundManager.current.isSound == false)
         {
             musicAudio.mute = true;
         }

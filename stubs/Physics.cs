@@ -16,16 +16,16 @@ namespace UnityEngine
     public class Rigidbody2D : Component
     {
         public Vector2 velocity;
-        public float angularVelocity, mass = 1;
+        public float angularVelocity;
 
         public void AddForce(Vector2 force, ForceMode2D mode = ForceMode2D.Force)
         {
-            velocity = velocity + force * ((mode == ForceMode2D.Impulse ? 1 : Time.fixedDeltaTime) / mass);
+            velocity = velocity + force * (mode == ForceMode2D.Impulse ? 1 : Time.fixedDeltaTime);
         }
 
         public void AddTorque(float torque)
         {
-            angularVelocity += torque * Time.fixedDeltaTime / mass;
+            angularVelocity += torque * Time.fixedDeltaTime;
         }
     }
 

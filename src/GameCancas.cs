@@ -133,7 +133,8 @@ public class GameCancas : MonoBehaviour {
 	{
 		Debug.Log ("Ok");
 		WatchVideo ();
-		resumePanel.SetActive (false);
+		// The panel stays up, with its buttons, when no video could be started.
+		resumePanel.SetActive (watchVideoEnable);
 	}
 
 	public void onResumeCancel()
@@ -223,6 +224,7 @@ public class GameCancas : MonoBehaviour {
 			bool shown = Ads_Script.current.ShowRewardedVideoAd ();
 			if (!shown) {
 				watchVideoEnable = true;
+				GoogleMobileAdsDemoScript.VideoDone -= videoAdWatched;
 				Debug.Log ("Sorry! cannot show advertisement at this time");
 			}
 		} else {

@@ -170,21 +170,22 @@ public class PlayerMovement : MonoBehaviour
     void FixedUpdate()
     {
         // Torque keeps the body leaning inside a band: 335 to 355 degrees (a slight right tilt)
-        // when newDir is set, otherwise 20 to 30 degrees.
+        // when newDir is set, otherwise 20 to 30 degrees. Angles from 180 up lean right, so the
+        // torque turns the body the short way round to its band.
         if (newDir)
         {
-            if (PlayerBody.transform.localEulerAngles.z < 335)
+            if (PlayerBody.transform.localEulerAngles.z < 335 && PlayerBody.transform.localEulerAngles.z >= 180)
             {
                 PlayerBody.AddTorque(100f);
             }
-            else if (PlayerBody.transform.localEulerAngles.z > 355)
+            else if (PlayerBody.transform.localEulerAngles.z > 355 || PlayerBody.transform.localEulerAngles.z < 180)
             {
                 PlayerBody.AddTorque(-100f);
             }
         }
         else
         {
-            if (PlayerBody.transform.localEulerAngles.z < 20)
+            if (PlayerBody.transform.localEulerAngles.z < 20 || PlayerBody.transform.localEulerAngles.z >= 180)
             {
                 PlayerBody.AddTorque(100f);
             }

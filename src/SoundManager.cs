@@ -74,7 +74,7 @@ public class SoundManager : MonoBehaviour
 
     public void Play(int index, bool loop = false)
     {
-        if (isSound && OnShotAudioSource != null)
+        if (isSound && GlobalValues.isSoundON && OnShotAudioSource != null)
         {
             // A one-shot request while another clip is playing is dropped, not queued.
             if (!OnShotAudioSource.isPlaying)

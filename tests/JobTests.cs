@@ -236,7 +236,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void OneShotsPlayByIndexOneAtATimeAndNotWhileTheMusicIsOff()
+    public void OneShotsPlayByIndexOneAtATimeAndNotWhileTheSoundEffectsOrTheMusicAreOff()
     {
         SoundManager.current.Play(0);
         SoundManager.current.Play(1);
@@ -245,6 +245,10 @@ public class JobTests : GameTest
         Run("wait 0.3");
         SoundManager.current.Play(2);
         Assert.Equal(1, Printed("[speaker] leg hit"));
+        GlobalValues.isSoundON = false;
+        Run("wait 0.3");
+        SoundManager.current.Play(0);
+        GlobalValues.isSoundON = true;
         SoundManager.current.isSound = false;
         Run("wait 0.3");
         SoundManager.current.Play(0);

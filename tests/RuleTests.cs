@@ -45,6 +45,7 @@ public class RuleTests : GameTest
         Run("tap GameCanvas onResumeOK");
         Assert.Equal(1, Printed("Sorry! no advertisement available at this time"));
         Assert.True(GameCancas.gc.watchVideoEnable);
+        Assert.True(Shown("ResumePanel"));
         Run("tap GameCanvas onResumeCancel");
         Assert.True(Shown("EndPanel"));
         Assert.Equal(1f, Time.timeScale);
@@ -78,7 +79,8 @@ public class RuleTests : GameTest
         float turning = body.angularVelocity;
         Run("tap Left2 HitTheBall");
         Vector2 pushed = body.velocity;
-        Assert.True(body.angularVelocity < turning);
+        Assert.True(body.angularVelocity > turning);
+        Assert.True(Get<Rigidbody2D>("Right2").angularVelocity < 0);
         Run("tap Left2 HitTheBall");
         Assert.Equal(pushed.y, body.velocity.y, 3);
 

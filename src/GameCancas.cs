@@ -53,7 +53,7 @@ public class GameCancas : MonoBehaviour {
 		}
 	}
 
-	public void LeftPlayerWonTemp()
+	public void LeftPlayerWon()
 	{
 		Debug.Log ("leftwon");
 		ballscript.enabled = false;

@@ -85,7 +85,7 @@ public class NetsScript : MonoBehaviour
             if (GlobalValues.LeftScore >= 5)
             {
                 lockMe = true;
-                GameCancas.gc.LeftPlayerWonTemp();
+                GameCancas.gc.LeftPlayerWon();
             }
             else if (GlobalValues.RightScore >= 5)
             {

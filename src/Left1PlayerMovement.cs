@@ -71,11 +71,11 @@ public class Left1PlayerMovement : MonoBehaviour {
 	public void HitTheBall()
 	{
 		GlobalValues.Start = true;
-		// The integer Random.Range excludes its upper bound, so ran is 0, 1 or 2. Two times in
+		// The integer Random.Range excludes its upper bound, so tilt is 0, 1 or 2. Two times in
 		// three the player tilts to a random angle between -37.5 and 37.5 degrees; otherwise it
 		// straightens up.
-		int ran = Random.Range (0,3);
-		if(ran != 0)
+		int tilt = Random.Range (0,3);
+		if(tilt != 0)
 		{
 		iTween.RotateTo(this.gameObject,new Vector3(0,0,Random.Range(-37.5f,37.5f)),1f);
 		}
@@ -105,11 +105,11 @@ public class Left1PlayerMovement : MonoBehaviour {
 		// and play the sound.
 		if (GlobalValues.onGroundLeft1)
 		{
-			float rot = transform.rotation.eulerAngles.z;
+			float angle = transform.rotation.eulerAngles.z;
 			// eulerAngles.z runs from 0 to 360. The bands 70–120 and 240–300 mean the player is
 			// lying on a side. It then gets a sideways push of 5 × ForceRight instead of a jump:
 			// ForceRight 2 gives 10.
-			if((rot>70f && rot<120f) || (rot>240f && rot<300f))
+			if((angle>70f && angle<120f) || (angle>240f && angle<300f))
 			{
 				PlayerBody.AddForce(Vector2.right * ForceRight*5f, ForceMode2D.Impulse);
 			}

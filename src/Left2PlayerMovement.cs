@@ -66,11 +66,10 @@ public class Left2PlayerMovement : MonoBehaviour
     public void HitTheBall()
     {
         GlobalValues.Start = true;
-        int attackMode;
-        // Random.Range with ints excludes the upper bound, so attackMode is 0, 1 or 2: two in
+        // Random.Range with ints excludes the upper bound, so tilt is 0, 1 or 2: two in
         // three hits tilt to a random angle within ±37.5 degrees, one in three levels out.
-        attackMode = Random.Range(0, 3);
-        if (attackMode != 0)
+        int tilt = Random.Range(0, 3);
+        if (tilt != 0)
         {
             iTween.RotateTo(this.gameObject, new Vector3(0f, 0f, Random.Range(-37.5f, 37.5f)), 1f);
         }
@@ -91,12 +90,11 @@ public class Left2PlayerMovement : MonoBehaviour
 
         if (GlobalValues.onGroundLeft2)
         {
-            float newRot;
-            newRot = this.transform.rotation.eulerAngles.z;
+            float angle = this.transform.rotation.eulerAngles.z;
             // eulerAngles.z runs 0 to 360, so these two bands cover the body lying on either side
             // (about 90 or 270 degrees); a lying body gets a sideways shove at five times
             // ForceRight instead of a jump.
-            if ((newRot > 70 && newRot < 120) || (newRot > 240 && newRot < 300))
+            if ((angle > 70 && angle < 120) || (angle > 240 && angle < 300))
             {
                 PlayerBody.AddForce(Vector2.right * ForceRight * 5f, ForceMode2D.Impulse);
             }

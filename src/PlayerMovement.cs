@@ -107,8 +107,7 @@ public class PlayerMovement : MonoBehaviour
     IEnumerator PlayAuto()
     {
         yield return new WaitForSeconds(0.05f);
-        int attackMode;
-        attackMode = Random.Range(0, 10);
+        int attackMode = Random.Range(0, 10);
 
         // Seven times in ten the AI makes a single kick with a random delay, shorter when facing
         // right; otherwise it makes a burst of five quick kicks.

@@ -60,11 +60,11 @@ public class Right1PlayerMovement : MonoBehaviour
     public void HitTheBall()
     {
 
-        // Random.Range with ints excludes the upper bound, so value is 0, 1 or 2. Two times in
+        // Random.Range with ints excludes the upper bound, so tilt is 0, 1 or 2. Two times in
         // three the player tilts to a random angle within ±37.5 degrees over one second. Otherwise
         // it turns back to upright.
-        int value = Random.Range(0, 3);
-        if (value != 0)
+        int tilt = Random.Range(0, 3);
+        if (tilt != 0)
         {
 
             iTween.RotateTo(gameObject, new Vector3(0, 0, Random.Range(-37.5f, 37.5f)), 1);

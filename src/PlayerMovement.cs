@@ -217,14 +217,14 @@ public class PlayerMovement : MonoBehaviour
         fDir = ball.transform.position - transform.position;
         // This aims the jump at the ball with length ForceUp; each component is capped at ForceUp,
         // so a normalized vector never goes past it.
-        Vector3 newDir1 = fDir.normalized * ForceUp;
-        if (newDir1.x >= ForceUp)
+        Vector3 aimedJump = fDir.normalized * ForceUp;
+        if (aimedJump.x >= ForceUp)
         {
-            newDir1.x = ForceUp;
+            aimedJump.x = ForceUp;
         }
-        if (newDir1.y >= ForceUp)
+        if (aimedJump.y >= ForceUp)
         {
-            newDir1.y = ForceUp;
+            aimedJump.y = ForceUp;
         }
 
         if (onGround || offGround)
@@ -235,10 +235,10 @@ public class PlayerMovement : MonoBehaviour
                 {
                     if (!dir)
                     {
-                        PlayerBody.AddForce(newDir1, ForceMode2D.Impulse);
+                        PlayerBody.AddForce(aimedJump, ForceMode2D.Impulse);
                         // A weak aimed push (under 5) is followed by the standard jump from
                         // Player2Animation.
-                        if (newDir1.magnitude < 5)
+                        if (aimedJump.magnitude < 5)
                         {
                             Player2Animation();
                         }
@@ -252,8 +252,8 @@ public class PlayerMovement : MonoBehaviour
                 {
                     if (dir)
                     {
-                        PlayerBody.AddForce(newDir1, ForceMode2D.Impulse);
-                        if (newDir1.magnitude < 5)
+                        PlayerBody.AddForce(aimedJump, ForceMode2D.Impulse);
+                        if (aimedJump.magnitude < 5)
                         {
                             Player2Animation();
                         }

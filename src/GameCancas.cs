@@ -62,8 +62,7 @@ public class GameCancas : MonoBehaviour {
 		} else {
 			GameStatus.text = "Red Wins";
 		}
-		Color statusColor = new Color (0.9843137f, 0.42745098f, 0.44705883f, 1f);
-		GameStatus.color = statusColor;
+		GameStatus.color = new Color (0.9843137f, 0.42745098f, 0.44705883f, 1f);
 		winningStatus.SetActive (true);
 		MostUsedMethod.Instance.TakeScreenShotandSave ();
 
@@ -92,8 +91,7 @@ public class GameCancas : MonoBehaviour {
 		} else {
 			GameStatus.text = "Blue Wins!";
 		}
-		Color statusColor = new Color (0.5372549f, 0.8862745f, 1f, 1f);
-		GameStatus.color = statusColor;
+		GameStatus.color = new Color (0.5372549f, 0.8862745f, 1f, 1f);
 		winningStatus.SetActive (true);
 		MostUsedMethod.Instance.TakeScreenShotandSave ();
 

@@ -51,8 +51,7 @@ public class NetsScript : MonoBehaviour
                     // goalComplete is scaled too, so the one-second wait lasts about four real
                     // seconds.
                     Time.timeScale = 0.25f;
-                    Color c = new Color(251f / 255f, 109f / 255f, 114f / 255f, 255f / 255f);
-                    textOfGoal.color = c;
+                    textOfGoal.color = new Color(251f / 255f, 109f / 255f, 114f / 255f, 255f / 255f);
                     StartCoroutine(goalComplete());
                 }
             }
@@ -66,8 +65,7 @@ public class NetsScript : MonoBehaviour
                     GlobalValues.IsGoal = true;
                     GlobalValues.Left = true;
                     Time.timeScale = 0.25f;
-                    Color c = new Color(137f / 255f, 226f / 255f, 1f, 1f);
-                    textOfGoal.color = c;
+                    textOfGoal.color = new Color(137f / 255f, 226f / 255f, 1f, 1f);
                     StartCoroutine(goalComplete());
                 }
             }

@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>One test for each job in ../shared/JOBS.md, in its order.</summary>
+/// <summary>One test for each thing the game does, from the home screen to the ads.</summary>
 public class JobTests : GameTest
 {
     [Fact]
